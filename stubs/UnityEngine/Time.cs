@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine's Time and Debug, written from this project's callers; not Unity's code.
+namespace UnityEngine;
+
+// Simulated: only the frame loop (Engine.Frame) advances it.
+public static class Time
+{
+    public static float time { get; internal set; }
+    public static float deltaTime { get; internal set; }
+}
+
+public static class Debug
+{
+    public static void Log(object message) => System.Console.WriteLine(message);
+}
