@@ -1,9 +1,9 @@
 // Does Unity's part for the lesson's scripts: builds each job's objects as a scene would, runs frames
-// through the engine stand-in's loop, makes the lesson UI's calls, and prints what changed.
-using System;
+// through the engine stand-in's loop, makes the lesson UI's calls and prints what changed.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using static System.Console;
 
 public static class Program
 {
@@ -12,68 +12,68 @@ public static class Program
         var arc = Arc(new Vector3(10, 0, 0), 0.1f, 10);
         Run(1);
         var line = arc.GetComponent<LineRenderer>();
-        Console.Write($"1 Arc (0,0,0) to (10,0,0), 0.1: {line.positionCount} points, middle {V(line.GetPosition(5))}");
+        Write($"1 Arc to (10,0,0), 0.1: {line.positionCount} points, middle {V(line.GetPosition(5))}");
         arc.end.position = new Vector3(0, 0, 10);
         Run(1);
-        Console.WriteLine($"; end moved to (0,0,10): middle {V(line.GetPosition(5))}");
+        WriteLine($"; end to (0,0,10): middle {V(line.GetPosition(5))}");
 
         var blood = Blood((0, 20, false), (40, 60, true));
-        Console.Write("2 Blood, [0,20) hides, [40,60) shows; cells at frame");
+        Write("2 Blood, [0,20) hides, [40,60) shows; cells at frame");
         foreach (var frame in new[] { 10, 30, 50, 30 })
         {
             Seek(blood.ownAnimation, frame);
-            Console.Write($" {frame}: {On(Cells(blood))};");
+            Write($" {frame}: {On(Cells(blood))};");
         }
-        Console.WriteLine($" blood {On(blood.gameObject)}");
+        WriteLine($" blood {On(blood.gameObject)}");
 
         var ear = Ear();
         ear.HideEar(ear.leftEar);
-        Console.Write($"3 Ear, HideEar(left): left {On(ear.leftEar)}, right {On(ear.rightEar)}");
+        Write($"3 Ear, HideEar(left): left {On(ear.leftEar)}, right {On(ear.rightEar)}");
         ear.ShowEar(ear.leftEar);
-        Console.WriteLine($"; ShowEar(left): left {On(ear.leftEar)}");
+        WriteLine($"; ShowEar(left): left {On(ear.leftEar)}");
 
         var lesson = Lesson(1);
         Run(16);
-        var model = Nephron(lesson);
-        Console.WriteLine($"7 Nephron after Start: shown {On(model.transform.parent.gameObject)}, scale {V(model.transform.localScale)}");
-        foreach (var step in new[] { "heart", "synapse", "lungs", "nephron" })
+        var model = Nephron(lesson).transform;
+        WriteLine($"7 Nephron after Start: {On(model.parent.gameObject)}, scale {V(model.localScale)}");
+        foreach (var step in new[] { "synapse", "lungs", "nephron" })
         {
             lesson.StepWasSelected(step);
-            Console.WriteLine($"4 Lesson, {step} selected: heart synapse nephron {On(States(lesson))}");
+            WriteLine($"4 Lesson, {step}: heart synapse nephron {On(States(lesson))}");
         }
         Run(17);
-        Console.WriteLine($"7 Nephron 0.5 s later, tween 1 s: scale {V(model.transform.localScale)}");
+        WriteLine($"7 Nephron 0.5 s on, tween 1 s: scale {V(model.localScale)}");
         lesson.StepWasSelected("nephron");
-        Console.WriteLine($"7 Nephron selected again at once: scale {V(model.transform.localScale)}");
+        WriteLine($"7 Nephron selected again: scale {V(model.localScale)}");
 
         var follow = Follow(2, 20);
         foreach (var frame in new[] { 10, 25 })
         {
             Seek(follow.parentAnimation, frame);
-            Console.WriteLine($"5 Follow, rate 2, delay 20, 60 frames: parent frame {frame}, child {FrameOf(follow.GetComponent<Animation>())}");
+            WriteLine($"5 Follow, rate 2, delay 20, 60 frames: parent {frame}, child {FrameOf(follow.GetComponent<Animation>())}");
         }
 
         var marker = Heartbeat();
         foreach (var frame in new[] { 124, 125, 160 })
         {
             Seek(marker.parentAnimation, frame);
-            Console.WriteLine($"6 Heartbeat, parent frame {frame}: xpto1 xpto2 xpto3 {On(marker.xpto1, marker.xpto2, marker.xpto3)}");
+            WriteLine($"6 Heartbeat, frame {frame}: xpto1 xpto2 xpto3 {On(marker.xpto1, marker.xpto2, marker.xpto3)}");
         }
 
         var synapse = Synapse(3);
         Run(1);
         synapse.PlayAnim();
-        Console.Write($"8 Synapse, 3 stages of 0.5 s, PlayAnim: stage {Stage(synapse)}");
+        Write($"8 Synapse, 3 stages of 16 frames, PlayAnim: stage {Stage(synapse)}");
         foreach (var frames in new[] { 17, 16, 16 })
         {
             Run(frames);
-            Console.Write($"; {frames} frames on: {Stage(synapse)}");
+            Write($"; {frames} frames on: {Stage(synapse)}");
         }
         synapse.StopAnim();
         Run(64);
-        Console.WriteLine($"; StopAnim, 2 s on: {Stage(synapse)}");
+        WriteLine($"; StopAnim, 64 on: {Stage(synapse)}");
         synapse.gameObject.SetActive(false);
-        Console.Write($"  disabled, stages set: {string.Join(" ", synapse.states.Select(s => s.GetState()))}; no stages, PlayAnim: ");
+        Write($"  disabled: {string.Join(" ", synapse.states.Select(s => s.GetState()))}; no stages, PlayAnim: ");
         Synapse(0).PlayAnim();
     }
 
@@ -90,11 +90,8 @@ public static class Program
         Run(1);
     }
 
-    public static int FrameOf(Animation animation)
-    {
-        var state = animation[animation.clip.name];
-        return (int) (state.time % state.length * animation.clip.frameRate);
-    }
+    // Read without wrapping, so a time past the clip's end shows as a frame past its last.
+    public static int FrameOf(Animation animation) => (int) (animation[animation.clip.name].time * animation.clip.frameRate);
 
     public static ArcRenderer Arc(Vector3 end, float arcDistPerc, int segments)
     {

@@ -13,17 +13,14 @@ public class Component
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-    // This object's components of type T, then those of every descendant.
+    // This object's components of type T, then those of every descendant; the callers include inactive ones.
     public T[] GetComponentsInChildren<T>(bool includeInactive) =>
-        Descendants(transform).Where(t => includeInactive || t.gameObject.activeInHierarchy)
-            .SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
+        Descendants(transform).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
     static IEnumerable<Transform> Descendants(Transform t) => t.children.SelectMany(Descendants).Prepend(t);
 }
 
-public class MonoBehaviour : Component
-{
-}
+public class MonoBehaviour : Component { }
 
 public class Transform : Component
 {
@@ -38,16 +35,13 @@ public class Transform : Component
         get => parentTransform;
         set
         {
-            parentTransform?.children.Remove(this);
             parentTransform = value;
             value?.children.Add(this);
         }
     }
 }
 
-public class Material
-{
-}
+public class Material { }
 
 public class LineRenderer : Component
 {
@@ -56,9 +50,7 @@ public class LineRenderer : Component
     public int positionCount => positions.Length;
 
     // Widths matter only to Unity's renderer, which this stand-in does not have.
-    public void SetWidth(float start, float end)
-    {
-    }
+    public void SetWidth(float start, float end) { }
 
     public void SetVertexCount(int count) => Array.Resize(ref positions, count);
     public void SetPosition(int index, Vector3 position) => positions[index] = position;

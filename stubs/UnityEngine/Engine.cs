@@ -1,6 +1,4 @@
-// Stand-in for the Unity engine: the frame loop, which is not Unity's API. The example and the tests
-// call it to do the engine's part; time is simulated, never read from the clock.
-using System;
+// Stand-in for the Unity engine: its frame loop, not Unity's API; time is simulated, never read from the clock.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -31,9 +29,8 @@ public static class Engine
     // Calls a script's method by name, whatever its access, as Unity does; false when it has none.
     internal static bool Call(Component component, string method)
     {
-        var found = component.GetType().GetMethod(method,
-            BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-        found?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
+        var found = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        found?.Invoke(component, null);
         return found != null;
     }
 }

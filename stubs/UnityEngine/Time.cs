@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's Time and Debug, written from this project's callers; not Unity's code.
 namespace UnityEngine;
 
-// Simulated: only the frame loop (Engine.Frame) advances it.
 public static class Time
 {
     public static float time { get; internal set; }

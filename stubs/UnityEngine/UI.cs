@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's UI namespace: NefronControl imports it and uses none of it,
-// and a namespace exists only while it holds a type.
+// Stand-in for the Unity engine's UI namespace, which NefronControl imports: a namespace needs a type.
 namespace UnityEngine.UI;
 
 internal class Placeholder

@@ -12,8 +12,7 @@ public struct Vector3
     public static Vector3 zero => new Vector3(0, 0, 0);
     public static Vector3 one => new Vector3(1, 1, 1);
 
-    // Zero when too short to have a direction, as in Unity.
-    public Vector3 normalized => Distance(this, zero) is var length && length > 1e-5f ? this * (1 / length) : zero;
+    public Vector3 normalized => this * (1 / Distance(this, zero));
 
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -21,8 +20,6 @@ public struct Vector3
     public static Vector3 operator *(float d, Vector3 a) => a * d;
     public static bool operator ==(Vector3 a, Vector3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
     public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-    public override bool Equals(object other) => other is Vector3 v && this == v;
-    public override int GetHashCode() => (x, y, z).GetHashCode();
 
     public static Vector3 Cross(Vector3 a, Vector3 b) =>
         new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
