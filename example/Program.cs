@@ -1,5 +1,4 @@
-// Does Unity's part for the lesson's scripts: builds each job's objects as a scene would, runs frames
-// through the engine stand-in's loop, makes the lesson UI's calls and prints what changed.
+// Does Unity's part for the lesson's scripts, as README.md tells.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -41,7 +40,7 @@ public static class Program
             lesson.StepWasSelected(step);
             WriteLine($"4 Lesson, {step}: heart synapse nephron {On(States(lesson))}");
         }
-        Run(17);
+        Run(16);
         WriteLine($"7 Nephron 0.5 s on, tween 1 s: scale {V(model.localScale)}");
         lesson.StepWasSelected("nephron");
         WriteLine($"7 Nephron selected again: scale {V(model.localScale)}");

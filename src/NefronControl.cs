@@ -13,12 +13,12 @@ public class NefronControl : MonoBehaviour {
     float lastDisableTime = -1;
 
     /// <summary>
-    /// A re-enable within 0.1 s of a disable jumps straight to full scale with no tween; a later
-    /// one grows from zero again.
+    /// A re-enable within 0.1 s of a disable, or any with no tween time, jumps straight to full scale;
+    /// a later one grows from zero again.
     /// </summary>
     void OnEnable() {
         Debug.Log("Timer is " + (Time.time - lastDisableTime));
-        if(Time.time - lastDisableTime > 0.1f) {
+        if(totalTweenTime > 0 && Time.time - lastDisableTime > 0.1f) {
             t = 0;
         }
         else {
@@ -45,8 +45,8 @@ public class NefronControl : MonoBehaviour {
         if(t < totalTweenTime) {
             // Grows linearly, e.g. halfway through the tween the scale is half of fullScale; with
             // totalTweenTime zero this never runs.
-            transform.localScale = fullScale * (t / totalTweenTime);
             t += Time.deltaTime;
+            transform.localScale = fullScale * System.Math.Min(t / totalTweenTime, 1f);
         }
     }
 }

@@ -31,8 +31,7 @@ public class SinapseControl : MonoBehaviour
             return;
         }
         
-        // Clip 0 plays from its start while the rest are parked at their end, so only the current
-        // stage visibly moves.
+        // Clip 0 and the current stage play from their start while the rest are parked at their end.
         states[0].animCtrl.GetComponent<Animation>().wrapMode = WrapMode.Once;
         states[0].animCtrl.PlayAnimationAtNormalizedTime(0.0f);
         
@@ -40,6 +39,7 @@ public class SinapseControl : MonoBehaviour
             states[i].animCtrl.GetComponent<Animation>().wrapMode = WrapMode.Once;
             states[i].animCtrl.PlayAnimationAtNormalizedTime(1.0f);
         }
+        states[currState].animCtrl.PlayAnimationAtNormalizedTime(0.0f);
 
 
         playing = true;

@@ -84,10 +84,14 @@ public class JobTests
         Assert.Equal(Vector3.zero, model.transform.localScale);
         Program.Run(4);
         lesson.StepWasSelected("nephron");
-        Program.Run(17);
+        Program.Run(16);
         Assert.Equal(Vector3.one * 3.828073f * 0.5f, model.transform.localScale);
         lesson.StepWasSelected("nephron");
         Assert.Equal(Vector3.one * 3.828073f, model.transform.localScale);
+        lesson = Program.Lesson(0);
+        Program.Run(5);
+        lesson.StepWasSelected("nephron");
+        Assert.Equal(Vector3.one * 3.828073f, Program.Nephron(lesson).transform.localScale);
     }
 
     [Fact]

@@ -49,7 +49,7 @@ public class LineRenderer : Component
     public Material material;
     public int positionCount => positions.Length;
 
-    // Widths matter only to Unity's renderer, which this stand-in does not have.
+    // Only Unity's renderer reads widths.
     public void SetWidth(float start, float end) { }
 
     public void SetVertexCount(int count) => Array.Resize(ref positions, count);
