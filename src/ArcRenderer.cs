@@ -50,7 +50,7 @@ public class ArcRenderer : MonoBehaviour
         line.SetVertexCount(segments + 1);
         for (int i = 0; i <= segments; i++)
         {
-            float t = (float)i / (float)segments;
+            float t = (float)i / segments;
             Vector3 pos = (1 - t) * (1 - t) * start.position + 2 * ( 1 - t) * t * middle + t * t * end.position;
 
             line.SetPosition(i, pos);
