@@ -31,14 +31,14 @@ public class LookToParentAnimation : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         // Parent frame scaled by rate; e.g. rate 2 on frame 40 yields 80.
-        var currentParentTime = (int) (rate * ((parentAnimation[parentAnimationName].time %
+        var currentParentFrame = (int) (rate * ((parentAnimation[parentAnimationName].time %
                                                 parentAnimation[parentAnimationName].length) /
                                                parentAnimation[parentAnimationName].length *
                                                parentFrameCount));
         // Adding delay then wrapping by frameCount keeps the child time inside its own clip; a
         // 60-frame child with frame 50 and delay 20 lands on frame 10.
         GetComponent<Animation>()[animationName].time =
-            (float) ((currentParentTime + delay) % frameCount) / frameCount *
+            (float) ((currentParentFrame + delay) % frameCount) / frameCount *
             GetComponent<Animation>()[animationName].length;
     }
 }

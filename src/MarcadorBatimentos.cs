@@ -29,18 +29,18 @@ public class MarcadorBatimentos : MonoBehaviour {
 
         // Frame comparisons below are in parent frames after rate scaling, so changing rate shifts
         // when the ranges switch.
-        int currentParentTime = (int) (rate * ((parentAnimation[parentAnimationName].time %
+        int currentParentFrame = (int) (rate * ((parentAnimation[parentAnimationName].time %
                                                 parentAnimation[parentAnimationName].length) /
                                                parentAnimation[parentAnimationName].length *
                                                parentFrameCount));
 
         // Ranges: below 125 hides xpto1, 125 to 159 hides xpto3, 160 and above hides xpto2.
-        if (currentParentTime < 125) {
+        if (currentParentFrame < 125) {
             xpto1.SetActive(false);
             xpto3.SetActive(true);
             xpto2.SetActive(true);
         }
-        else if (currentParentTime < 160) {
+        else if (currentParentFrame < 160) {
             xpto1.SetActive(true);
             xpto3.SetActive(false);
             xpto2.SetActive(true);
