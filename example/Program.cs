@@ -11,13 +11,13 @@ public static class Program
         var arc = Arc(new Vector3(10, 0, 0), 0.1f, 10);
         Run(1);
         var line = arc.GetComponent<LineRenderer>();
-        Write($"1 Arc to (10,0,0), 0.1: {line.positionCount} points, middle {V(line.GetPosition(5))}");
+        Write($"Arc to (10,0,0), 0.1: {line.positionCount} points, middle {V(line.GetPosition(5))}");
         arc.end.position = new Vector3(0, 0, 10);
         Run(1);
         WriteLine($"; end to (0,0,10): middle {V(line.GetPosition(5))}");
 
         var blood = Blood((0, 20, false), (40, 60, true));
-        Write("2 Blood, [0,20) hides, [40,60) shows; cells at frame");
+        Write("Blood, [0,20) hides, [40,60) shows; cells at frame");
         foreach (var frame in new[] { 10, 30, 50, 30 })
         {
             Seek(blood.ownAnimation, frame);
@@ -27,42 +27,42 @@ public static class Program
 
         var ear = Ear();
         ear.HideEar(ear.leftEar);
-        Write($"3 Ear, HideEar(left): left {On(ear.leftEar)}, right {On(ear.rightEar)}");
+        Write($"Ear, HideEar(left): left {On(ear.leftEar)}, right {On(ear.rightEar)}");
         ear.ShowEar(ear.leftEar);
         WriteLine($"; ShowEar(left): left {On(ear.leftEar)}");
 
         var lesson = Lesson(1);
         Run(16);
         var model = Nephron(lesson).transform;
-        WriteLine($"7 Nephron after Start: {On(model.parent.gameObject)}, scale {V(model.localScale)}");
+        WriteLine($"Nephron after Start: {On(model.parent.gameObject)}, scale {V(model.localScale)}");
         foreach (var step in new[] { "synapse", "lungs", "nephron" })
         {
             lesson.StepWasSelected(step);
-            WriteLine($"4 Lesson, {step}: heart synapse nephron {On(States(lesson))}");
+            WriteLine($"Lesson, {step}: heart synapse nephron {On(States(lesson))}");
         }
         Run(16);
-        WriteLine($"7 Nephron 0.5 s on, tween 1 s: scale {V(model.localScale)}");
+        WriteLine($"Nephron 0.5 s on, tween 1 s: scale {V(model.localScale)}");
         lesson.StepWasSelected("nephron");
-        WriteLine($"7 Nephron selected again: scale {V(model.localScale)}");
+        WriteLine($"Nephron selected again: scale {V(model.localScale)}");
 
         var follow = Follow(2, 20);
         foreach (var frame in new[] { 10, 25 })
         {
             Seek(follow.parentAnimation, frame);
-            WriteLine($"5 Follow, rate 2, delay 20, 60 frames: parent {frame}, child {FrameOf(follow.GetComponent<Animation>())}");
+            WriteLine($"Follow, rate 2, delay 20, 60 frames: parent {frame}, child {FrameOf(follow.GetComponent<Animation>())}");
         }
 
         var marker = Heartbeat();
         foreach (var frame in new[] { 124, 125, 160 })
         {
             Seek(marker.parentAnimation, frame);
-            WriteLine($"6 Heartbeat, frame {frame}: xpto1 xpto2 xpto3 {On(marker.xpto1, marker.xpto2, marker.xpto3)}");
+            WriteLine($"Heartbeat, frame {frame}: xpto1 xpto2 xpto3 {On(marker.xpto1, marker.xpto2, marker.xpto3)}");
         }
 
         var synapse = Synapse(3);
         Run(1);
         synapse.PlayAnim();
-        Write($"8 Synapse, 3 stages of 16 frames, PlayAnim: stage {Stage(synapse)}");
+        Write($"Synapse, 3 stages of 16 frames, PlayAnim: stage {Stage(synapse)}");
         foreach (var frames in new[] { 17, 16, 16 })
         {
             Run(frames);
